@@ -1,0 +1,7 @@
+using UnityEngine;
+using static UnityEngine.GraphicsBuffer;
+
+public class Gun : MonoBehaviour
+{
+
+}
