@@ -89,6 +89,6 @@ namespace UnityEngine.Playables
         }
 
         void OnEnable() { if (playOnAwake) Play(); }
-        void Update() { if (state == PlayState.Playing && Engine.time >= end - 1e-6) state = PlayState.Paused; }
+        void Update() { if (state == PlayState.Playing && Engine.Reached(end)) state = PlayState.Paused; }
     }
 }

@@ -58,7 +58,7 @@ namespace UnityEngine
             {
                 frame++;
                 time += Step * Time.timeScale;
-                foreach (var b in Behaviours())
+                foreach (var b in Live<Behaviour>())
                     if (b.enabled && !b.started && b.gameObject.live) { b.started = true; Send(b, "Start"); }
                 if (Time.timeScale != 0)
                 {
@@ -148,16 +148,19 @@ namespace UnityEngine
             return m?.Invoke(b, BindingFlags.DoNotWrapExceptions, null, m.GetParameters().Length == 0 ? null : args, null);
         }
 
-        static List<Behaviour> Behaviours() => objects.Where(g => g.live).SelectMany(g => g.components.OfType<Behaviour>()).ToList();
+        static List<T> Live<T>() => objects.Where(g => g.live).SelectMany(g => g.components.OfType<T>()).ToList();
+
+        // whether scaled time has reached t, allowing for the rounding of float seconds
+        internal static bool Reached(double t) => time >= t - 1e-6;
 
         static void Each(string message)
         {
-            foreach (var b in Behaviours()) if (b.enabled && b.started && b.gameObject.live) Send(b, message);
+            foreach (var b in Live<Behaviour>()) if (b.enabled && b.started && b.gameObject.live) Send(b, message);
         }
 
         static void Physics()
         {
-            foreach (var rb in objects.Where(g => g.live).SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList())
+            foreach (var rb in Live<Rigidbody2D>())
             {
                 rb.velocity *= 1 / (1 + Step * rb.drag);
                 rb.transform.position += (Vector3)(rb.velocity * Step);
@@ -166,7 +169,7 @@ namespace UnityEngine
 
         static void Triggers()
         {
-            var cols = objects.Where(g => g.live).SelectMany(g => g.components.OfType<BoxCollider2D>()).Where(c => c.enabled).ToList();
+            var cols = Live<BoxCollider2D>().FindAll(c => c.enabled);
             var now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
             for (int i = 0; i < cols.Count; i++)
                 for (int j = i + 1; j < cols.Count; j++)

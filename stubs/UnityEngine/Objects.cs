@@ -226,7 +226,7 @@ namespace UnityEngine
 
         internal bool Ready => wait switch
         {
-            WaitForSeconds => Engine.time >= until - 1e-6,
+            WaitForSeconds => Engine.Reached(until),
             WaitUntil w => w.predicate(),
             _ => true,
         };
