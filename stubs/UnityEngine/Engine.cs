@@ -18,6 +18,7 @@ namespace UnityEngine
         internal static double time;
         internal static int frame, scene = -1;
         internal static readonly List<Coroutine> coroutines = new();
+        internal static readonly List<GameObject> doomed = new(); // destroyed this frame
         static HashSet<(BoxCollider2D, BoxCollider2D)> contacts = new();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new();
         const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
@@ -71,6 +72,8 @@ namespace UnityEngine
                     if (!c.done && c.frame < frame && c.Ready) c.Step();
                 coroutines.RemoveAll(c => c.done);
                 Each("LateUpdate");
+                foreach (var g in doomed) { Deactivate(g); Object.Kill(g); }
+                doomed.Clear();
                 foreach (var g in objects) if (g.dead) g.transform.parent?.children.Remove(g.transform);
                 objects.RemoveAll(g => g.dead);
                 Input.down.Clear();
@@ -84,6 +87,7 @@ namespace UnityEngine
             foreach (var g in objects) g.dead = true;
             objects.Clear();
             coroutines.Clear();
+            doomed.Clear();
             contacts.Clear();
         }
 

@@ -50,12 +50,10 @@ namespace UnityEngine
         // the object and its children go at the end of the frame
         public static void Destroy(Object obj)
         {
-            if (obj is not GameObject g || g.dead) return;
-            Engine.Deactivate(g);
-            Kill(g);
+            if (obj is GameObject g && !g.dead && !Engine.doomed.Contains(g)) Engine.doomed.Add(g);
         }
 
-        static void Kill(GameObject g)
+        internal static void Kill(GameObject g)
         {
             g.dead = true;
             foreach (var child in g.transform.children) Kill(child.gameObject);
