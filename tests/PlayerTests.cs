@@ -73,6 +73,7 @@ public class PlayerTests : GameTest
         Load(0, -4);
         var shoot = Get<shoot>("Player");
         GameObject stone = Obj("камушек"), debris = Obj("debris");
+        Hold(1, KeyCode.Q); // with no bullets it stays on the first
         shoot.bullets.AddRange(new[] { stone, debris });
         Hold(5, KeyCode.Space);
         Assert.Null(Obj("камушек(Clone)"));
@@ -90,6 +91,8 @@ public class PlayerTests : GameTest
         Hold(30, KeyCode.Space);
         Assert.NotNull(Obj("debris(Clone)"));
         Assert.Equal(new[] { stone }, shoot.bullets);
+        Hold(30, KeyCode.Space); // the last one used up, back to the first
+        Assert.Equal("камушек(Clone)", Engine.objects[^1].name);
     }
 
     [Fact]

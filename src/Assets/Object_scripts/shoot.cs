@@ -56,6 +56,10 @@ public class shoot : MonoBehaviour
                     if (bullets[currentBullet].name != "камушек")
                     {
                         bullets.RemoveAt(currentBullet);
+                        if (currentBullet >= bullets.Count)
+                        {
+                            currentBullet = 0;
+                        }
                     }
                 }
                 move.focusing = false;
@@ -75,7 +79,7 @@ public class shoot : MonoBehaviour
             currentBullet--;
             if (currentBullet < 0)
             {
-                currentBullet = bullets.Count - 1;
+                currentBullet = Mathf.Max(bullets.Count - 1, 0);
             }
         }
     }
