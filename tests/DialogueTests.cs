@@ -46,7 +46,8 @@ public class DialogueTests : GameTest
     public void StoneGiverAddsTheStoneToTheBulletsAndGoes()
     {
         Load(6, -1);
-        Talk();
+        Hold(1, KeyCode.F);
+        Talk(); // F pressed again while the line is typed
         Assert.Equal(new[] { Obj("камушек") }, Get<shoot>("Player").bullets);
         Assert.Null(Obj("StoneGiver"));
     }
@@ -73,5 +74,11 @@ public class DialogueTests : GameTest
         Hold(45, KeyCode.S);
         Assert.False(shadow.enabled);
         Assert.Equal("default", door.material.name);
+
+        var other = new GameObject("Other");
+        other.AddComponent<SpriteRenderer>();
+        var outline = other.AddComponent<Outline>();
+        Engine.Frame();
+        Assert.Same(other.transform.Find("Outline").gameObject, outline.action.gameObject);
     }
 }

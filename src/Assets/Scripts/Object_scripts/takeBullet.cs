@@ -10,6 +10,7 @@ public class takeBullet : MonoBehaviour
     [SerializeField]
     GameObject b = null;
     shoot shoot_sc = null;
+    bool taking = false;
     // Start is called before the first frame update
     void Start()
     {
@@ -18,8 +19,9 @@ public class takeBullet : MonoBehaviour
 
     void Update()
     {
-        if (g == 1 && Input.GetKeyDown(KeyCode.F))
+        if (g == 1 && !taking && Input.GetKeyDown(KeyCode.F))
         {
+            taking = true;
             StartCoroutine(WhileDialogue());
         }
     }

@@ -27,7 +27,7 @@ public class Outline : MonoBehaviour
         outline.AddComponent<Interaction>();
         outline_sp.sprite = m_sp.sprite;
 
-        action = GameObject.Find("Outline").GetComponent<Interaction>();
+        action = outline.GetComponent<Interaction>();
     }
 
     // Update is called once per frame
