@@ -9,7 +9,6 @@ namespace UnityEngine
     public class Texture2D : Object { }
     public class AudioClip : Object { }
     public class RuntimeAnimatorController : Object { }
-    public class GraphicsBuffer { }
     public enum Space { World, Self }
 
     public class Rigidbody2D : Component
