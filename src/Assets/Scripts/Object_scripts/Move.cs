@@ -123,7 +123,7 @@ public class Move : MonoBehaviour
         {
             return npc.DialogueActive();
         }
-        return eve && eve;
+        return eve;
     }
     private void Dead()
     {

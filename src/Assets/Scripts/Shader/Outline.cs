@@ -25,7 +25,6 @@ public class Outline : MonoBehaviour
         outline_sp.sprite = m_sp.sprite;
         outline_sp.sortingOrder = 0;
         outline.AddComponent<Interaction>();
-        outline_sp.sprite = m_sp.sprite;
 
         action = outline.GetComponent<Interaction>();
     }
