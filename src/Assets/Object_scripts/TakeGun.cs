@@ -24,8 +24,7 @@ public class TakeGun : MonoBehaviour
     }
     IEnumerator Take()
     {
-        yield return new WaitForSeconds
-        (0.2f);
+        yield return new WaitForSeconds(0.2f);
         scriptShoot.enabled = true;
         PlayerPrefs.SetInt("GunTaken", 1);
         yield return new WaitUntil(() => { return !dialogueOld.activeSelf; });

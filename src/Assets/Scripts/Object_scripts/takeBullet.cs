@@ -27,8 +27,7 @@ public class takeBullet : MonoBehaviour
     }
     IEnumerator WhileDialogue()
     {
-        yield return new WaitForSeconds 
-        (0.2f);
+        yield return new WaitForSeconds(0.2f);
         yield return new WaitUntil(() => { return !dialogueOld.activeSelf; });
         shoot_sc.bullets.Add(b);
         Destroy(gameObject);
