@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class DialogAndAnim : MonoBehaviour
 {
-    bool i = false;
+    bool playerNear = false;
     // Update is called once per frame
     void Update()
     {
-        if (i && Input.GetKeyDown(KeyCode.F))
+        if (playerNear && Input.GetKeyDown(KeyCode.F))
         {
             GetComponent<Animator>().SetTrigger("dialog");
         }
@@ -15,14 +15,14 @@ public class DialogAndAnim : MonoBehaviour
     {
         if (collision.tag == "Player")
         {
-            i = true;
+            playerNear = true;
         }
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            i = false;
+            playerNear = false;
         }
     }
 }

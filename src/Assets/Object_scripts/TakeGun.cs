@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class TakeGun : MonoBehaviour
 {
-    int g = 0;
+    int playerNear = 0;
     GameObject dialogueOld;
     [SerializeField]
     shoot scriptShoot = null;
@@ -17,7 +17,7 @@ public class TakeGun : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (g == 1 && Input.GetKeyDown(KeyCode.F))
+        if (playerNear == 1 && Input.GetKeyDown(KeyCode.F))
         {
             StartCoroutine(Take());
         }
@@ -34,14 +34,14 @@ public class TakeGun : MonoBehaviour
     {
         if (collision.gameObject.tag == "Player")
         {
-            g = 1;
+            playerNear = 1;
         }
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
         if (collision.gameObject.tag == "Player")
         {
-            g = 0;
+            playerNear = 0;
         }
     }
 }

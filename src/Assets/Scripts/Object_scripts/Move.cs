@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class Move : MonoBehaviour
 {
-    int d = 0;
+    int npcNear = 0;
     private Animator anim;
     SpriteRenderer sr;
     BoxCollider2D bc;
@@ -62,7 +62,7 @@ public class Move : MonoBehaviour
             StartCoroutine(Jump());
         }
         //активация диалога
-        if (d == 1 && Input.GetKeyDown(KeyCode.F))
+        if (npcNear == 1 && Input.GetKeyDown(KeyCode.F))
         {
             npc.ActivateDialogue();
         }
@@ -136,7 +136,7 @@ public class Move : MonoBehaviour
         if (collision.gameObject.tag == "NPC")
         {
             npc = collision.gameObject.GetComponent<NPC_Controller>();
-            d = 1;
+            npcNear = 1;
         }
     }
     // деактивация НПС
@@ -144,7 +144,7 @@ public class Move : MonoBehaviour
     {
         if (collision.gameObject.tag == "NPC")
         {
-            d = 0;
+            npcNear = 0;
             npc = null;
         }
     }

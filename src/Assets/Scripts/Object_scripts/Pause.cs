@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class Pause : MonoBehaviour
 {
     float timer;
-    bool ispuse;
+    bool isPaused;
     GameObject canvas;
     private void Awake()
     {
@@ -14,19 +14,19 @@ public class Pause : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Escape) && !ispuse)
+        if (Input.GetKeyDown(KeyCode.Escape) && !isPaused)
         {
-            ispuse = true;
+            isPaused = true;
             timer = 0;
             canvas.SetActive(true);
             Time.timeScale = timer;
         }
-        else if (Input.GetKeyDown(KeyCode.Escape) && ispuse)
+        else if (Input.GetKeyDown(KeyCode.Escape) && isPaused)
         {
             Continue();
         }
 
-        if (ispuse)
+        if (isPaused)
         {
             Cursor.visible = true;
         }
@@ -38,7 +38,7 @@ public class Pause : MonoBehaviour
     public void Continue()
     {
         Cursor.visible = false;
-        ispuse = false;
+        isPaused = false;
         timer = 1;
         canvas.SetActive(false);
         Time.timeScale = timer;
@@ -46,7 +46,7 @@ public class Pause : MonoBehaviour
     public void MainMenu()
     {
         Cursor.visible = true;
-        ispuse = false;
+        isPaused = false;
         timer = 1;
         Time.timeScale = timer;
         SceneManager.LoadScene(0);

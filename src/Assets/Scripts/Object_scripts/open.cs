@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class open : MonoBehaviour
 {
-    bool i = false;
+    bool playerNear = false;
     // Update is called once per frame
     void Update()
     {
-        if(i && Input.GetKey(KeyCode.F))
+        if(playerNear && Input.GetKey(KeyCode.F))
         {
             Destroy(gameObject);
         }
@@ -15,14 +15,14 @@ public class open : MonoBehaviour
     {
         if (collision.tag == "Player")
         {
-            i = true;
+            playerNear = true;
         }
     }
     private void OnTriggerExit2D(Collider2D collision)
     {
         if (collision.tag == "Player")
         {
-            i = false;
+            playerNear = false;
         }
     }
 }
